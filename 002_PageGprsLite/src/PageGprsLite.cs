@@ -78,8 +78,8 @@ namespace PageGprsLite
         {
             // These buttons are shown only when the language resource has a non-empty value for
             // the key.
-            btnWeb.Visible = !string.IsNullOrEmpty(MyTool.Language.GetValue("PageGprsLite", "OpenWebUrl"));
-            btnDefaultSvr.Visible = !string.IsNullOrEmpty(MyTool.Language.GetValue("PageGprsLite", "CloudDefaultAddress"));
+            btnWeb.Visible = !string.IsNullOrEmpty(MyTool.Language.GetValue(KEY, "OpenWebUrl"));
+            btnDefaultSvr.Visible = !string.IsNullOrEmpty(MyTool.Language.GetValue(KEY, "CloudDefaultAddress"));
 
             transTypeItems = MyTool.Language.GetArraysValue(KEY, "TransTypeItems");
             protoclTypeItems = MyTool.Language.GetArraysValue(KEY, "ProtoclTypeItems");
