@@ -204,8 +204,8 @@ namespace PageGprsLite
                 if (row >= 0)
                 {
                     // The cloud-default button is enabled only while the current row's address or
-                    // port cell is selected.
-                    btnDefaultSvr.Enabled = dataGridView1[(int)Columns.ServerAddress, row].Selected || dataGridView1[(int)Columns.Port, row].Selected;
+                    // port cell is entered (Mono selects the cell only after CellEnter).
+                    btnDefaultSvr.Enabled = e.ColumnIndex == (int)Columns.ServerAddress || e.ColumnIndex == (int)Columns.Port;
                 }
             }
         }
