@@ -25,7 +25,8 @@ namespace ConfigTool
         public MainForm()
         {
             Text = "RTU配置工具";
-            ClientSize = new Size(820, 500);
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
             tabControl.Dock = DockStyle.Fill;
             tabControl.ImageList = new ImageList();
             Controls.Add(tabControl);
@@ -49,10 +50,23 @@ namespace ConfigTool
             }
         }
 
+        /// <summary>
+        /// 窗口大小刚好放下最大的页面,页面不用再改变大小
+        /// (Mono按大小的变化量移动锚定的控件,隐藏的控件不移动,变小到0时会丢掉差值)
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            Size largest = Size.Empty;
+            foreach (TabPage tabPage in tabControl.TabPages)
+                largest = new Size(Math.Max(largest.Width, tabPage.Controls[0].Width), Math.Max(largest.Height, tabPage.Controls[0].Height));
+            ClientSize += largest - tabControl.SelectedTab.ClientSize;
+            base.OnLoad(e);
+        }
+
         private TabPage AddPage(string title, Control page, Image icon)
         {
             TabPage tabPage = new TabPage(title);
-            tabPage.AutoScroll = true;
+            tabPage.Size = page.Size;
             if (icon != null)
             {
                 tabControl.ImageList.Images.Add(title, icon);
