@@ -190,13 +190,13 @@ namespace CommonLib
         }
 
         /// <summary>
-        /// 先恢复颜色,再把所有text标成color,返回个数;text为空时全部设为color
+        /// 先恢复颜色,再把所有text标成color,返回个数;text为null时全部设为color,为空时只恢复颜色
         /// </summary>
         public static int ChangeQueryStringColor(RichTextBox textBox, string text, Color color, bool ignoreCase)
         {
             int count = 0;
             textBox.SelectAll();
-            textBox.SelectionColor = string.IsNullOrEmpty(text) ? color : textBox.ForeColor;
+            textBox.SelectionColor = text == null ? color : textBox.ForeColor;
             if (!string.IsNullOrEmpty(text))
             {
                 for (int i = IndexOf(textBox, text, 0, ignoreCase); i >= 0; i = IndexOf(textBox, text, i + text.Length, ignoreCase))

@@ -190,6 +190,11 @@ namespace ConfigTool.Tests
             app.Raise(query, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
             Assert.Equal("数量：0", app.OnUi(() => count.Text));
             Assert.Equal(Color.Black, app.OnUi(() => { received.Select(12, 1); return received.SelectionColor; }));
+
+            app.OnUi(() => app.Find<TextBox>(tool, "textQuery").Text = "");
+            app.Click(tool, "btnQuery");
+            Assert.Equal("数量：0", app.OnUi(() => count.Text));
+            Assert.Equal(app.OnUi(() => received.ForeColor), app.OnUi(() => { received.Select(12, 1); return received.SelectionColor; }));
             app.Raise(label, "OnDoubleClick", EventArgs.Empty);
             Assert.False(app.OnUi(() => query.Visible));
         }
