@@ -189,7 +189,8 @@ namespace PageLoraTH
             // the previous press.
             controlData.SaveCmdList.Clear();//每次保存之前清空
 
-            controlData.AddSaveCmdAndValueControl("MDRTO", textFrameTimeout, false);
+            controlData.AddSaveCmdAndValueControl("MDRTO", textSmsResendTimes, false);//报警态短信重发频率
+            controlData.AddSaveCmdAndValueControl("MDRAST", textSmsMinInterval, false);//报警短信最短间隔
             controlData.AddSaveCmdAndValueControl("MDFTO", textFrameTimeout, false);
             controlData.AddSaveCmdAndValueControl("MDLTO", textReadInterval, false);
 

@@ -82,7 +82,9 @@ namespace ConfigTool.Tests
         {
             Refresh();
             app.OnUi(() => grid[3, 0].Value = "3");
-            string first = "%MDRTO100\r\n%MDFTO100\r\n%MDLTO5\r\n%MDUPTIMER60\r\n"
+            app.OnUi(() => app.Find<TextBox>(page, "textSmsResendTimes").Text = "45");
+            app.OnUi(() => app.Find<TextBox>(page, "textSmsMinInterval").Text = "15");
+            string first = "%MDRTO45\r\n%MDRAST15\r\n%MDFTO100\r\n%MDLTO5\r\n%MDUPTIMER60\r\n"
                 + "%N006E295EA6\r\n%MDMAS00=3,7101,1,0,0.01,60,0,0,0,10,00000005\r\n%MDRANGE0,-1000,4000\r\n"
                 + "%MDMSF00=0,0,0,0,0,0,1,0,30,60\r\n%MDDRVTYPE0,5\r\n%MDRING00=00000003\r\n%MDOCRECOVER0,20\r\n"
                 + "%N016E7F5EA6\r\n%MDOCRECOVER1,4\r\n";
