@@ -31,12 +31,12 @@ namespace PageLoraLite2
         private Label labelDataRate;
         private TextBox textChipRate;
         private Label labelLoraTXTO;
-        private TextBox textBox13;
+        private TextBox textTxTimeout;
         private Label labelDistance;
         private TextBox textDistence;
         private Button btnSave;
         private Button btnRefresh;
-        private Label label2;
+        private Label labelModbusAddress;
         private TextBox textModbusAddress;
         private CheckBox cbModbusLoraGateway;
         private string KEY = "PageLora";
@@ -84,7 +84,7 @@ namespace PageLoraLite2
             DumpHelper.AddCommonDumpView("LORA_FACTOR", boxLoraSF);
             DumpHelper.AddCommonDumpView("LORA_CODING", boxLoraERRC);
             DumpHelper.AddCommonDumpView("LORA_FREQ", textFreq);
-            DumpHelper.AddCommonDumpView("LORA_TXTO", textBox13);
+            DumpHelper.AddCommonDumpView("LORA_TXTO", textTxTimeout);
             DumpHelper.AddCommonDumpView("LORA_MDADDR", textModbusAddress);
             DumpHelper.AddCommonDumpView("LORA_DTU0EN", cbModbusLoraGateway);
         }
@@ -103,7 +103,7 @@ namespace PageLoraLite2
             controlData.AddSaveCmdAndValueControl("LORASF", boxLoraSF);
             controlData.AddSaveCmdAndValueControl("LORAERRC", boxLoraERRC);
             controlData.AddSaveCmdAndValueControl("LORAFREQ", textFreq);
-            controlData.AddSaveCmdAndValueControl("LORATXTO", textBox13);
+            controlData.AddSaveCmdAndValueControl("LORATXTO", textTxTimeout);
             controlData.AddSaveCmdAndValueControl("MDADDR", textModbusAddress);
             // The address box feeds two commands, and so does the gateway box below; both entries
             // are queued on every save.
@@ -181,12 +181,12 @@ namespace PageLoraLite2
                 atmosphericAbsorptionConstant = 40;//大气吸收常数
                 // These are the frequency terms of free-space path loss in dB, with distance in
                 // km; 433 MHz gives about 85.17.
-                atmosphericRefractionConstantExperimental = 32.44 + 20 * System.Math.Log10((double)frequency);//大气折射常数实验用;
+                atmosphericRefractionConstantExperimental = 32.44 + 20 * System.Math.Log10(frequency);//大气折射常数实验用;
                 distanceExponentConstant = -1 * rangeTransmitPower;//距离指数常数
                 // Solves that loss formula for distance: at 20 dBm, 20 + 94.6 - 40 - 85.17 =
                 // -10.57, so 10^(-0.53) ≈ 0.30 km.
-                double distanceKM = System.Math.Pow(10.0, (double)(dbm - distanceExponentConstant * 1.0 - atmosphericAbsorptionConstant - atmosphericRefractionConstantExperimental) / 20.0);
-                textDistence.Text = (double)(System.Math.Round(distanceKM, 2)) + " km";
+                double distanceKM = System.Math.Pow(10.0, (dbm - distanceExponentConstant * 1.0 - atmosphericAbsorptionConstant - atmosphericRefractionConstantExperimental) / 20.0);
+                textDistence.Text = System.Math.Round(distanceKM, 2) + " km";
                 textDistence.Text = textDistence.Text + " (" + System.Math.Round(distanceExponentConstant, 2) + "dBm)";
             }
             catch
@@ -224,10 +224,10 @@ namespace PageLoraLite2
             this.labelDataRate = new Label();
             this.textChipRate = new TextBox();
             this.labelLoraTXTO = new Label();
-            this.textBox13 = new TextBox();
+            this.textTxTimeout = new TextBox();
             this.labelDistance = new Label();
             this.textDistence = new TextBox();
-            this.label2 = new Label();
+            this.labelModbusAddress = new Label();
             this.textModbusAddress = new TextBox();
             this.btnSave = new Button();
             this.btnRefresh = new Button();
@@ -257,10 +257,10 @@ namespace PageLoraLite2
             this.tableLayoutPanel1.Controls.Add(this.labelDataRate, 0, 4);
             this.tableLayoutPanel1.Controls.Add(this.textChipRate, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.labelLoraTXTO, 0, 6);
-            this.tableLayoutPanel1.Controls.Add(this.textBox13, 1, 6);
+            this.tableLayoutPanel1.Controls.Add(this.textTxTimeout, 1, 6);
             this.tableLayoutPanel1.Controls.Add(this.labelDistance, 0, 8);
             this.tableLayoutPanel1.Controls.Add(this.textDistence, 1, 8);
-            this.tableLayoutPanel1.Controls.Add(this.label2, 0, 7);
+            this.tableLayoutPanel1.Controls.Add(this.labelModbusAddress, 0, 7);
             this.tableLayoutPanel1.Controls.Add(this.textModbusAddress, 1, 7);
             this.tableLayoutPanel1.Controls.Add(this.cbModbusLoraGateway, 2, 0);
             this.tableLayoutPanel1.Location = new Point(30, 55);
@@ -416,14 +416,14 @@ namespace PageLoraLite2
             this.labelLoraTXTO.TabIndex = 41;
             this.labelLoraTXTO.Text = "发送超时(ms)：";
             // 
-            // textBox13
+            // textTxTimeout
             // 
-            this.textBox13.Anchor = AnchorStyles.Left;
-            this.textBox13.Location = new Point(171, 184);
-            this.textBox13.Name = "textBox13";
-            this.textBox13.Size = new Size(131, 21);
-            this.textBox13.TabIndex = 42;
-            this.textBox13.Tag = "";
+            this.textTxTimeout.Anchor = AnchorStyles.Left;
+            this.textTxTimeout.Location = new Point(171, 184);
+            this.textTxTimeout.Name = "textTxTimeout";
+            this.textTxTimeout.Size = new Size(131, 21);
+            this.textTxTimeout.TabIndex = 42;
+            this.textTxTimeout.Tag = "";
             // 
             // labelDistance
             // 
@@ -446,16 +446,16 @@ namespace PageLoraLite2
             this.textDistence.TabIndex = 68;
             this.textDistence.Tag = "";
             // 
-            // label2
+            // labelModbusAddress
             // 
-            this.label2.Anchor = AnchorStyles.Left;
-            this.label2.AutoSize = true;
-            this.label2.Cursor = Cursors.Hand;
-            this.label2.Location = new Point(3, 219);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(71, 12);
-            this.label2.TabIndex = 69;
-            this.label2.Text = "Modbus地址:";
+            this.labelModbusAddress.Anchor = AnchorStyles.Left;
+            this.labelModbusAddress.AutoSize = true;
+            this.labelModbusAddress.Cursor = Cursors.Hand;
+            this.labelModbusAddress.Location = new Point(3, 219);
+            this.labelModbusAddress.Name = "labelModbusAddress";
+            this.labelModbusAddress.Size = new Size(71, 12);
+            this.labelModbusAddress.TabIndex = 69;
+            this.labelModbusAddress.Text = "Modbus地址:";
             // 
             // textModbusAddress
             // 

@@ -38,7 +38,7 @@ namespace ConfigTool.Tests
             app.OnUi(() => app.Find<TextBox>(page, "textFreq").Text = "");
             Refresh();
             Assert.Equal(new[] { "20", "7:125kHz", "7:SF7", "1:4/5", "433920000", "3000", "1" },
-                Texts("boxLoraPW", "boxLoraBW", "boxLoraSF", "boxLoraERRC", "textFreq", "textBox13", "textModbusAddress"));
+                Texts("boxLoraPW", "boxLoraBW", "boxLoraSF", "boxLoraERRC", "textFreq", "textTxTimeout", "textModbusAddress"));
             Assert.True(app.Find<CheckBox>(page, "cbModbusLoraGateway").Checked);
         }
 
