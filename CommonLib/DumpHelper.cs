@@ -30,7 +30,7 @@ namespace CommonLib
         /// <summary>
         /// 以键开头的数据行交给值(Action&lt;string&gt;)处理
         /// </summary>
-        public static readonly Dictionary<string, object> StartWidthMap = new Dictionary<string, object>();
+        public static readonly Dictionary<string, object> StartWithMap = new Dictionary<string, object>();
 
         private static readonly Dictionary<string, Control> commonViews = new Dictionary<string, Control>();
         private static readonly List<KeyValuePair<Regex, CmdControl>> regexCmdControls = new List<KeyValuePair<Regex, CmdControl>>();
@@ -62,7 +62,7 @@ namespace CommonLib
 
         public static void DumpStartWithData(string line)
         {
-            foreach (KeyValuePair<string, object> pair in StartWidthMap)
+            foreach (KeyValuePair<string, object> pair in StartWithMap)
             {
                 if (line.StartsWith(pair.Key) && pair.Value is Action<string>)
                     ((Action<string>)pair.Value)(line);

@@ -85,7 +85,7 @@ namespace PageComTool
                 // In hex mode each chunk gets its own line. The separate "\r\n" contains LR, so
                 // auto-scroll triggers.
                 UpdateReceivedDataUI(MyTool.MyTools.ByteToHexStr(bytes, " "));
-                UpdateReceivedDataUI("\r\n");
+                UpdateReceivedDataUI(LRLN);
             }
         }
 
@@ -122,18 +122,18 @@ namespace PageComTool
                 List<string> files = new List<string>();
                 // The file text is sent in 256-character pieces, each prefixed with "at". For
                 // example, 600 characters give pieces of 256, 256 and 88.
-                for (int i = 0; i < uploadFileData.Length; i += 256)
+                for (int i = 0; i < uploadFileData.Length; i += length)
                 {
                     files.Add("at" + uploadFileData.Substring(i , uploadFileData.Length - i > length ? length : uploadFileData.Length - i));
                 }
                 sysData.SendCommandOnBackground(files, null, null);
                 uploadingFlag = false;
             }
-            else if (((Dictionary<string, object>)DumpHelper.StartWidthMap).Count > 0)
+            else if (DumpHelper.StartWithMap.Count > 0)
             {
                 // A line that starts with several data keys is passed to DealDumpData once for
                 // each matching key.
-                foreach (string key in ((Dictionary<string, object>)DumpHelper.StartWidthMap).Keys)
+                foreach (string key in DumpHelper.StartWithMap.Keys)
                 {
                     if (key[0] == '$' || !line.StartsWith(key))
                         continue;//指令的,排除掉,只要数据类型的
@@ -516,8 +516,7 @@ namespace PageComTool
 
         private DialogResult MessageBoxShowF(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            DialogResult result = MessageBox.Show(text, caption, buttons, icon);
-            return result;
+            return MessageBox.Show(text, caption, buttons, icon);
         }
 
         private void 切换可编辑状态ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -540,26 +539,26 @@ namespace PageComTool
             {
                 RecvHex = cbRecvHex.Checked;
                 //转换数据格式,无论现在是哪一种,需要按照转换的状态来解析.如果转换失败,则不转换
-                string oddStr;
-                int oddLength = 0;
+                string lineStr;
+                int lineLength = 0;
                 for (int i = 0; i < textReceived.Lines.Length; i++)//可能是耗时的
                 {
-                    oddStr = textReceived.Lines[i];
-                    oddLength = oddStr.Length;
+                    lineStr = textReceived.Lines[i];
+                    lineLength = lineStr.Length;
                     if (RecvHex)//转成16进制
                     {
-                        oddStr = MyTool.MyTools.ToHexString(System.Text.Encoding.Default.GetBytes(oddStr), true);
+                        lineStr = MyTool.MyTools.ToHexString(System.Text.Encoding.Default.GetBytes(lineStr), true);
                     }
-                    else if (MyTool.MyTools.IsHexString(oddStr))
+                    else if (MyTool.MyTools.IsHexString(lineStr))
                     {
-                        oddStr = Encoding.Default.GetString(MyTool.MyTools.HexStringToBytes(oddStr));
+                        lineStr = Encoding.Default.GetString(MyTool.MyTools.HexStringToBytes(lineStr));
                     }
                     // The start index is fetched again for every line, because replacing earlier
                     // lines shifts later offsets. Lines that are not hex are written back
                     // unchanged.
                     textReceived.SelectionStart = textReceived.GetFirstCharIndexFromLine(i);
-                    textReceived.SelectionLength = oddLength;
-                    textReceived.SelectedText = oddStr;
+                    textReceived.SelectionLength = lineLength;
+                    textReceived.SelectedText = lineStr;
                 }
             }
         }
